@@ -87,5 +87,9 @@ public class GameView : View
         {
             MVCEngine.popManager.showPopUp(InventoryPopUp.NAME);
         }
+        if (Input.GetKeyDown(KeyCode.B))
+        {
+            MVCEngine.popManager.showPopUp(BuildingPopUp.NAME);
+        }
     }
 }

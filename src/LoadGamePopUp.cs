@@ -75,14 +75,15 @@ public class LoadGamePopUp : PopUp {
     }
 
     /// <summary>
-    /// Adds rows for new saves, then destroys rows whose saves are gone; their keys stay with null
-    /// values.
+    /// Adds rows for new saves and for saves made again after their row was destroyed, then
+    /// destroys rows whose saves are gone; their keys stay with null values.
     /// </summary>
     void UpdatePop()
     {
         for (int i = 0; i < SaveGameManager.instance.availableSaves.Count; i++)
         {
-            if (!createdSaveInfoPrefab.ContainsKey(SaveGameManager.instance.availableSaves[i]))
+            if (!createdSaveInfoPrefab.ContainsKey(SaveGameManager.instance.availableSaves[i])
+                || createdSaveInfoPrefab[SaveGameManager.instance.availableSaves[i]] == null)
             {
                 GameObject go = Instantiate(saveInfoPrefab.gameObject);
                 go.SetActive(true);
@@ -91,7 +92,7 @@ public class LoadGamePopUp : PopUp {
                 go.transform.localScale = new Vector3(1, 1, 1);
                 // Forces a z of 0 so the new row sits on the canvas plane after reparenting.
                 go.GetComponent<RectTransform>().localPosition = new Vector3(go.transform.position.x, go.transform.position.y, 0);
-                createdSaveInfoPrefab.Add(SaveGameManager.instance.availableSaves[i], go);
+                createdSaveInfoPrefab[SaveGameManager.instance.availableSaves[i]] = go;
             }
         }
         foreach (KeyValuePair<string, GameObject> pair in createdSaveInfoPrefab)
