@@ -19,7 +19,6 @@ public class WaterItemSpawner : MonoBehaviour
 
     public void StartSpawning()
     {
-        StopSpawning();
         StartCoroutine(Spawning());
     }
 

@@ -15,7 +15,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
     }
 
@@ -26,7 +25,7 @@ namespace UnityEngine
 
         public static bool GetKeyDown(KeyCode key) => keys.Contains(key);
 
-        public static Touch GetTouch(int index) => new Touch { fingerId = index, position = touches[index] };
+        public static Touch GetTouch(int index) => new Touch { position = touches[index] };
     }
 
     public static class Screen
