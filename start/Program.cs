@@ -33,6 +33,7 @@ public static class Program
     {
         string[] words = line.Trim().Split(' ', 2);
         string arg = words.Length > 1 ? words[1] : "";
+        string[] args = arg.Split(' ');
         string said = "";
         int frames = 1;
         try
@@ -48,13 +49,13 @@ public static class Program
                     Host.Active<InputField>().First().text = arg;
                     break;
                 case "slide":
-                    Host.Active<Slider>().First(s => s.name == arg.Split(' ')[0]).value = Number(arg.Split(' ')[1]);
+                    Host.Active<Slider>().First(s => s.name == args[0]).value = Number(args[1]);
                     break;
                 case "key":
                     Host.PressKey(Enum.Parse<KeyCode>(arg, true));
                     break;
                 case "touch":
-                    Host.Touch(new Vector2(Number(arg.Split(' ')[0]), Number(arg.Split(' ')[1])));
+                    Host.Touch(new Vector2(Number(args[0]), Number(args[1])));
                     break;
                 case "release":
                     Host.Release();
