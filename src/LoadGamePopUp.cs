@@ -95,13 +95,12 @@ public class LoadGamePopUp : PopUp {
                 createdSaveInfoPrefab[SaveGameManager.instance.availableSaves[i]] = go;
             }
         }
-        foreach (KeyValuePair<string, GameObject> pair in createdSaveInfoPrefab)
+        // Enumerates a copy, since assigning to the dictionary while enumerating it throws.
+        foreach (KeyValuePair<string, GameObject> pair in new Dictionary<string, GameObject>(createdSaveInfoPrefab))
         {
             if (!SaveGameManager.instance.availableSaves.Contains(pair.Key))
             {
                 Destroy(pair.Value);
-                // Assigning to an existing key while enumerating is allowed because it does not
-                // change the key set.
                 createdSaveInfoPrefab[pair.Key] = null;
             }
         }

@@ -74,6 +74,7 @@ public class MusicController : MonoBehaviour
     {
         audioSource.clip = clip;
         audioSource.Play();
+        StopAllCoroutines();
         StartCoroutine(Playing(currentID));
     }
 

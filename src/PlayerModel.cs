@@ -18,7 +18,7 @@ public class PlayerModel : Model
     {
         JSONNode node = JSON.Parse(data);
         PlayerModelData modelData = GetData() as PlayerModelData;
-        if (node != null && node != "{}")
+        if (node != null && node.Count > 0)
         {
             modelData.localUser.name = node["name"];
             modelData.localUser.money = node["money"].AsInt;

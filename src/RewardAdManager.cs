@@ -23,6 +23,10 @@ public class RewardAdManager : MonoBehaviour
         {
             PlayerPrefs.SetInt("Money", 0);
         }
+        if (instance != null)
+        {
+            Destroy(instance.gameObject);
+        }
         instance = this;
         DontDestroyOnLoad(this.gameObject);
         // Initialization runs only once on supported platforms, even if a second copy wakes after

@@ -1,4 +1,5 @@
 // Replacement for the SimpleJSON library, handing the parsing to System.Text.Json.
+using System.Linq;
 using System.Text.Json;
 
 namespace SimpleJSON
@@ -28,12 +29,8 @@ namespace SimpleJSON
 
         public int AsInt => int.TryParse(Value, out int i) ? i : 0;
 
-        public override string ToString() => element.ValueKind == JsonValueKind.Undefined ? "" : JsonSerializer.Serialize(element);
+        public int Count => element.ValueKind == JsonValueKind.Object ? element.EnumerateObject().Count() : 0;
 
         public static implicit operator string(JSONNode d) => d?.Value;
-
-        public static bool operator ==(JSONNode a, object b) => b is string s ? a is not null && a.ToString() == s : ReferenceEquals(a, b);
-
-        public static bool operator !=(JSONNode a, object b) => !(a == b);
     }
 }
